@@ -78,6 +78,7 @@ namespace ScreenSaver
                     }
                     catch (Exception exception)
                     {
+                        throw;
                     }
                 }
             }

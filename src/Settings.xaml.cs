@@ -46,6 +46,7 @@ namespace ScreenSaver
             {
                 PathText.Text = folderBrowserDialog.SelectedPath;
             }
+            folderBrowserDialog.Dispose();
         }
 
         private void CancelSettings(object sender, EventArgs e)
