@@ -53,12 +53,12 @@ namespace ScreenSaver
 
         private void ShowScreensaver()
         {
-            PhotoStack window1 = new PhotoStack();
-            window1.WindowStartupLocation = WindowStartupLocation.Manual;
+            PhotoStack primaryWindow = new PhotoStack();
+            primaryWindow.WindowStartupLocation = WindowStartupLocation.Manual;
             System.Drawing.Rectangle r = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
             // The primary screen window is maximized; secondary screens get windows sized to their
             // bounds instead.
-            window1.WindowState = WindowState.Maximized;
+            primaryWindow.WindowState = WindowState.Maximized;
 
             foreach (System.Windows.Forms.Screen screen in System.Windows.Forms.Screen.AllScreens)
             {
@@ -80,10 +80,10 @@ namespace ScreenSaver
             // one is shown last so it ends up on top.
             foreach (Window window in Application.Current.Windows)
             {
-                if (window != window1)
+                if (window != primaryWindow)
                     window.Show();
             }
-            window1.Show();
+            primaryWindow.Show();
         }
     }
 }
