@@ -71,15 +71,8 @@ namespace ScreenSaver
                 {
                     Storyboard storyboard = (Storyboard)FindResource("FadeOut");
                     storyboard.CurrentStateInvalidated -= FadeOut_CurrentStateInvalidated;
-                    try
-                    {
-                        // Raised with null sender and args; subscribers must not rely on either.
-                        removedMyself(null, null);
-                    }
-                    catch (Exception exception)
-                    {
-                        throw;
-                    }
+                    // Raised with null sender and args; subscribers must not rely on either.
+                    removedMyself(null, null);
                 }
             }
         }
